@@ -47,6 +47,7 @@ namespace TelleLio {
             sKodAbon = KodAbon;
             sKodSemja = KodSem;
             
+            sTekKodLang = smenaClass.gKodLang;
             int nKod = System.Convert.ToInt32(sKodAbon.Trim());
             if (nKod > 50000) {
                 smenaClass.gSoob = sUlg("315") + " : " + sKodAbon;
@@ -56,7 +57,6 @@ namespace TelleLio {
             int nTip = Tip;
             int nNom = Nom;
             int nID = 0;
-            sTekKodLang = smenaClass.gKodLang;
             ssSoob = "Ok";
             if (sKodAbon == "0") {
                 smenaClass.gSoob = sUlg("323");
@@ -148,6 +148,7 @@ namespace TelleLio {
             sPutBaza = sPutBaz;
             sKodAbon = KodAbon;
 
+            sTekKodLang = smenaClass.gKodLang;
             int nKod = System.Convert.ToInt32(sKodAbon.Trim());
             if (nKod > 50000) {
                 smenaClass.gSoob = sUlg("315") + " : " + sKodAbon;
@@ -157,7 +158,6 @@ namespace TelleLio {
             int nID = nmID;
             int nFoto = nmTip;
             int nIDzap = 0;
-            sTekKodLang = smenaClass.gKodLang;
             ssSoob = "Ok";
             if (sKodAbon == "0") {
                 smenaClass.gSoob = sUlg("323");
@@ -225,13 +225,13 @@ namespace TelleLio {
             sPutBaza = sPutBaz;
             sKodAbon = KodAbon;
 
+            sTekKodLang = smenaClass.gKodLang;
             int nKod = System.Convert.ToInt32(sKodAbon.Trim());
             if (nKod > 50000) {
                 smenaClass.gSoob = sUlg("315") + " : " + sKodAbon;
                 return 0;
             }
             int nID = 0;
-            sTekKodLang = smenaClass.gKodLang;
             ssSoob = "Ok";
             string sS = "";
             bool bId = true;
