@@ -109,7 +109,7 @@ namespace TelleLio
             + "[Kod] INTEGER UNIQUE NOT NULL,"
             + "[Fam] TEXT,"
             + "[Imj] TEXT,"
-            + "[Otch] TEXT DEFAULT NULLL,"
+            + "[Otch] TEXT DEFAULT NULL,"
             + "[Placer] TEXT DEFAULT NULL,"
             + "[Places] TEXT DEFAULT NULL,"
             + "[Nick] TEXT DEFAULT NULL,"

@@ -314,7 +314,7 @@ namespace TelleLio
                 {
                     // When only the year is non-zero and Par is 1, the text starts from the year.
                     // When the year is zero, the result is empty.
-                    if (ID > 0 && Par == 1) return sYYYY.Trim() + "01.01";
+                    if (ID > 0 && Par == 1) return sYYYY.Trim() + ".01.01";
                     else return "";
                 }
             }
