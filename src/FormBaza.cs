@@ -60,7 +60,7 @@ namespace TelleLio
       // A new ustLang is created for each lookup, and the text is looked up by the language code
       // captured in the constructor.
       ulg = new ustLang();
-      sReturen = ulg.uLang(sbKod.Trim(), sTekKodLang).ToString().Trim();
+      sReturen = ulg.uLang(sbKod.Trim(), sTekKodLang).Trim();
       ulg = null;
 
       return sReturen;
@@ -174,7 +174,7 @@ namespace TelleLio
         else
         {
           string sSoob = smenaClass.gSoob;
-          MessageBox.Show(sSql.ToString().Trim() + " ||| " + sSoob.ToString().Trim());
+          MessageBox.Show(sSql.Trim() + " ||| " + sSoob.Trim());
         }
       }
       mydb = null;

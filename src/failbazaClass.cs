@@ -23,7 +23,7 @@ namespace TelleLio {
         string sUlg(string sbKod) {
             string sResult = "";
             ulg = new ustLang();
-            sResult = ulg.uLang(sbKod.Trim(), sTekKodLang).ToString().Trim();
+            sResult = ulg.uLang(sbKod.Trim(), sTekKodLang).Trim();
             ulg = null;
             return sResult;
         }
@@ -107,7 +107,7 @@ namespace TelleLio {
                 }
             }
             else {
-                sSql = "UPDATE foto SET " + sKolSql.Trim() + " = '" + sKav(sText.ToString().Trim())
+                sSql = "UPDATE foto SET " + sKolSql.Trim() + " = '" + sKav(sText.Trim())
                     + "', Vibor = '" + sKav(gsLogPolz.Trim())
                     + "' WHERE Persona = '" + sKodAbon.Trim() + "' AND Nom = '" + nNom.ToString().Trim()
                     + "'  AND Tip > '0' ;";
@@ -188,7 +188,7 @@ namespace TelleLio {
                 }
                 else {
                     if (nFoto == 0) {
-                        sSql = "UPDATE foto SET Titl = '" + sKav(sText.ToString().Trim())
+                        sSql = "UPDATE foto SET Titl = '" + sKav(sText.Trim())
                             + "' WHERE Persona = '" + sKodAbon.Trim() + "' AND id = '" + nIDzap.ToString().Trim() + "';";
                     }
                     else {

@@ -71,7 +71,7 @@ namespace TelleLio
             sKodBrak = KodBrak;
             vidRodnj = tipRod;
             //-------------------------------------------------------------------------------------
-            sPutBaza = Path.Combine(Application.StartupPath, (sNzvBaza.ToString().Trim() + ".db3"));
+            sPutBaza = Path.Combine(Application.StartupPath, (sNzvBaza.Trim() + ".db3"));
             //----------------------------------------------------------------------
             sTekKodLang = smenaClass.gKodLang;
             //--------------------------------
@@ -106,7 +106,7 @@ namespace TelleLio
         {
             string p = "";
             ulg = new ustLang();
-            p = ulg.uLang(sbKod.Trim(), sTekKodLang).ToString().Trim();
+            p = ulg.uLang(sbKod.Trim(), sTekKodLang).Trim();
             ulg = null;
             return p;
         }
@@ -127,7 +127,7 @@ namespace TelleLio
             DataRow[] dr = mydbzagr.drExecute(sPutBaza, sSql);
             foreach (DataRow dz in dr)
             {
-                if (dz["Kod"].ToString().Trim() == sKodAb.Trim().ToString().Trim())
+                if (dz["Kod"].ToString().Trim() == sKodAb.Trim())
                 {
                     mydbzagr = null;
                     sDopKodPolz = dz["Vibor"].ToString().Trim();
@@ -302,11 +302,11 @@ namespace TelleLio
                     //-------------
                     if (Par == 1)
                     {
-                        return sYYYY.Trim() + "." + sMM + "." + sDD.ToString().Trim();
+                        return sYYYY.Trim() + "." + sMM + "." + sDD.Trim();
                     }
                     else
                     {
-                        return sDD.Trim() + "." + sMM + "." + sYYYY.ToString().Trim();
+                        return sDD.Trim() + "." + sMM + "." + sYYYY.Trim();
                     }
                     //----------
                 }
@@ -330,7 +330,7 @@ namespace TelleLio
                 return 0;
             }
             mydb = new sqliteclass();
-            sSql = "SELECT * FROM persona WHERE Kod = '" + KodPerson.ToString().Trim() + "'";
+            sSql = "SELECT * FROM persona WHERE Kod = '" + KodPerson.Trim() + "'";
             DataRow[] dr = mydb.drExecute(sPutBaza, sSql);
             foreach (DataRow dz in dr)
             {
@@ -364,7 +364,7 @@ namespace TelleLio
         //-------------------------
         private int viborAbonent(string KodPerson)
         {
-            if (KodPerson.ToString().Trim() == string.Empty)
+            if (KodPerson.Trim() == string.Empty)
             {
                 label19.Text = sUlg("203");
 
@@ -381,11 +381,11 @@ namespace TelleLio
 
                 bool flagV = false;
                 mydb = new sqliteclass();
-                sSql = "SELECT Kod,Fam,Imj FROM persona WHERE Kod = '" + KodPerson.ToString().Trim() + "'";
+                sSql = "SELECT Kod,Fam,Imj FROM persona WHERE Kod = '" + KodPerson.Trim() + "'";
                 DataRow[] dr = mydb.drExecute(sPutBaza, sSql);
                 foreach (DataRow dz in dr)
                 {
-                    if (dz["Kod"].ToString().Trim() == KodPerson.ToString().Trim())
+                    if (dz["Kod"].ToString().Trim() == KodPerson.Trim())
                     {
                         flagV = true;
                         sTemp = dz["Fam"].ToString().Trim() + " " + dz["Imj"].ToString().Trim();
@@ -414,7 +414,7 @@ namespace TelleLio
             {
                 // The date is normalised before either save path, so both store the same format.
                 Datar.Text = stringDate(Datar.Text, 0);
-                if (Fam.Text.ToString().Trim() == string.Empty)
+                if (Fam.Text.Trim() == string.Empty)
                 {
                     label19.Text = "86." + sUlg("206");
                     flagv = true;
@@ -518,9 +518,9 @@ namespace TelleLio
                 // type, and the partner code passed to the constructor.
                 sLogin = sLogin + "|" + sP.Trim() + "|" + vidRodnj.ToString().Trim() + "|" + sKodAbon.Trim();
                 sSql = "INSERT INTO persona (Kod,Fam,Imj,Otch,Placer,Places,Nick,Sex,Pref,Datar,Datas,Text,Vibor) values('" +
-                    newID.ToString().Trim() + "','" + sqlKav(this.Fam.Text.ToString().Trim()) + "','" + sqlKav(this.Imj.Text.ToString().Trim()) +
-                    "','','" + sqlKav(plr.ToString().Trim()) + "','','','" + sqlKav(this.Sex.Text.ToString().Trim()) + "','','" + sqlKav(dta.ToString().Trim()) + "','','" +
-                    sqlKav(LbText.Text.ToString().Trim()) + "','" + sqlKav(sLogin.Trim()) + "');";
+                    newID.ToString().Trim() + "','" + sqlKav(this.Fam.Text.Trim()) + "','" + sqlKav(this.Imj.Text.Trim()) +
+                    "','','" + sqlKav(plr.Trim()) + "','','','" + sqlKav(this.Sex.Text.Trim()) + "','','" + sqlKav(dta.Trim()) + "','','" +
+                    sqlKav(LbText.Text.Trim()) + "','" + sqlKav(sLogin.Trim()) + "');";
                 if (mydb.iExecuteNonQuery(sPutBaza, sSql, 1) == 0)
                 {
                     label19.Text = "3." + sUlg("451") + " : persona";
@@ -557,9 +557,9 @@ namespace TelleLio
             if (flagp)
             {
 
-                sSql = "UPDATE persona SET Fam = '" + sqlKav(Fam.Text.ToString().Trim()) + "', Imj = '" + sqlKav(Imj.Text.ToString().Trim()) + "', Otch = '', " +
-                    "Placer = '" + sqlKav(Placer.Text.ToString().Trim()) + "', Places = '', Nick = '', Sex = '" + sqlKav(Sex.Text.ToString().Trim()) + "', " +
-                    "Pref = '', Datar = '" + sqlKav(Datar.Text.ToString().Trim()) + "', Datas = '', Text = '" + sqlKav(LbText.Text.ToString().Trim()) +
+                sSql = "UPDATE persona SET Fam = '" + sqlKav(Fam.Text.Trim()) + "', Imj = '" + sqlKav(Imj.Text.Trim()) + "', Otch = '', " +
+                    "Placer = '" + sqlKav(Placer.Text.Trim()) + "', Places = '', Nick = '', Sex = '" + sqlKav(Sex.Text.Trim()) + "', " +
+                    "Pref = '', Datar = '" + sqlKav(Datar.Text.Trim()) + "', Datas = '', Text = '" + sqlKav(LbText.Text.Trim()) +
                     "' WHERE Kod ='" + sKodPers.Trim() + "';";
 
                 if (mydb.iExecuteNonQuery(sPutBaza, sSql, 1) == 0)
