@@ -162,8 +162,8 @@ namespace TelleLio
             // month 3.
             string s = sUlg("101").Trim() + sUlg("105").Trim();
             string ssum = sUlg("103");
-            int yy = 0;
-            int mm = 0;
+            int nMon = 0;
+            int posMon = 0;
             int m = 0;
 
             // The trailing '#' makes the last run of digits end on a non-digit, so the year is
@@ -172,26 +172,26 @@ namespace TelleLio
 
             string[] smons = s.Split('|');
             // The localized token 103 is taken as month 5 without searching the name lists.
-            mm = a.IndexOf(ssum.Trim());
-            if (mm < 0)
+            posMon = a.IndexOf(ssum.Trim());
+            if (posMon < 0)
             {
                 foreach (string x in smons)
                 {
-                    yy++;
+                    nMon++;
                     // Entries of "0" are placeholders; they are skipped but still counted, so the
                     // positions of later names stay aligned with month numbers.
                     if (x.Trim() == "0") { continue; }
-                    mm = a.IndexOf(x.Trim());
-                    if (mm >= 0)
+                    posMon = a.IndexOf(x.Trim());
+                    if (posMon >= 0)
                     {
-                        m = yy;
+                        m = nMon;
                         break;
                     }
                 }
-                if (yy > 12)
+                if (nMon > 12)
                 {
-                    yy = yy - 12;
-                    m = yy;
+                    nMon = nMon - 12;
+                    m = nMon;
                 }
             }
             else
@@ -201,7 +201,7 @@ namespace TelleLio
             // The month word must start at index 2 or 3, which is right after a one- or two-digit
             // day and a separator. Any other position, including no match (-1), cancels the month
             // so the text is returned as typed.
-            if (mm < 2 || mm > 3) m = 0;
+            if (posMon < 2 || posMon > 3) m = 0;
             //------------------------
             if (m > 0)
             {
@@ -210,9 +210,8 @@ namespace TelleLio
                 {
                     int pos = -1;
                     int len = 0;
-                    int sPOS_DD = 0;
-                    int sPOS_YYYY = 0;
-                    int rrr = 0;
+                    int lenDD = 0;
+                    int lenYYYY = 0;
                     Regex reg = new Regex("^\\d*$");
                     string sDD = "00";
                     string sYYYY = "0000";
@@ -238,12 +237,12 @@ namespace TelleLio
                                 if (len < 3)
                                 {
                                     sDD = a.Substring(pos, len);
-                                    sPOS_DD = len;
+                                    lenDD = len;
                                 }
                                 if (len == 4)
                                 {
                                     sYYYY = a.Substring(pos, len);
-                                    sPOS_YYYY = len;
+                                    lenYYYY = len;
                                 }
                             }
                             pos = -1;
@@ -252,7 +251,7 @@ namespace TelleLio
                     }
                     // Without both a day and a year, Par 0 and Par 1 return the input unchanged,
                     // while Par 2 goes on to pad whatever was found.
-                    if (sPOS_DD == 0 || sPOS_YYYY == 0) { if (Par < 2) return tDate.Trim(); }
+                    if (lenDD == 0 || lenYYYY == 0) { if (Par < 2) return tDate.Trim(); }
                     string sMM = m.ToString().Trim();
                     if (sDD.Trim().Length  < 2) sDD = "0" + sDD.Trim();
                     if (sMM.Trim().Length < 2) sMM = "0" + sMM.Trim();
@@ -283,21 +282,21 @@ namespace TelleLio
                 string[] ssD = sDate.Split('.');
                 // The first field is treated as the year and the third as the day. For example,
                 // "1950.03.12" gives "1950.03.12" with Par 1 and "12.03.1950" with Par 2.
-                int ID = System.Convert.ToInt32(ssD[0].Trim());
+                int IY = System.Convert.ToInt32(ssD[0].Trim());
                 int IM = System.Convert.ToInt32(ssD[1].Trim());
-                int IY = System.Convert.ToInt32(ssD[2].Trim());
-                string sDD = IY.ToString().Trim();
+                int ID = System.Convert.ToInt32(ssD[2].Trim());
+                string sDD = ID.ToString().Trim();
                 string sMM = "";
                 string sYYYY = "";
 
-                if (IY < 10) sDD = "0" + IY.ToString().Trim();
+                if (ID < 10) sDD = "0" + ID.ToString().Trim();
                 //-------------------------------
                 sMM = IM.ToString().Trim();
                 if (IM < 10) sMM = "0" + IM.ToString().Trim();
-                sYYYY = ID.ToString().Trim();
-                if (ID < 1000) sYYYY = "0" + ID.ToString().Trim();
+                sYYYY = IY.ToString().Trim();
+                if (IY < 1000) sYYYY = "0" + IY.ToString().Trim();
                 //-------------------------------
-                if (ID > 0 && IM > 0 && IY > 0)
+                if (IY > 0 && IM > 0 && ID > 0)
                 {
                     //-------------
                     if (Par == 1)
@@ -314,7 +313,7 @@ namespace TelleLio
                 {
                     // When only the year is non-zero and Par is 1, the text starts from the year.
                     // When the year is zero, the result is empty.
-                    if (ID > 0 && Par == 1) return sYYYY.Trim() + ".01.01";
+                    if (IY > 0 && Par == 1) return sYYYY.Trim() + ".01.01";
                     else return "";
                 }
             }
