@@ -56,14 +56,14 @@ namespace TelleLio
     /// <returns>стринга</returns>
     private string sUlg(string sbKod)
     {
-      string sReturen = "";
+      string sResult = "";
       // A new ustLang is created for each lookup, and the text is looked up by the language code
       // captured in the constructor.
       ulg = new ustLang();
-      sReturen = ulg.uLang(sbKod.Trim(), sTekKodLang).Trim();
+      sResult = ulg.uLang(sbKod.Trim(), sTekKodLang).Trim();
       ulg = null;
 
-      return sReturen;
+      return sResult;
     }
 
     /// <summary>

@@ -42,7 +42,7 @@ namespace TelleLio
         private string sTekLang = String.Empty;
         private string sTekKodLang = String.Empty;
         private string sTekFIO = String.Empty;
-        private string sKodAbon = String.Empty;
+        private string sKodPartner = String.Empty;
         private string sKod = String.Empty;
         private string sNazv = String.Empty;
         private string sTemp = String.Empty;
@@ -67,7 +67,7 @@ namespace TelleLio
             sNzvBaza = NzvBaza;
             sTekFIO = sFIO;
             sKodAbonNew = KodAbon;
-            sKodAbon = KodPartner;
+            sKodPartner = KodPartner;
             sKodBrak = KodBrak;
             vidRodnj = tipRod;
             //-------------------------------------------------------------------------------------
@@ -104,11 +104,11 @@ namespace TelleLio
         /// </summary>
         private string sUlg(string sbKod)
         {
-            string p = "";
+            string sResult = "";
             ulg = new ustLang();
-            p = ulg.uLang(sbKod.Trim(), sTekKodLang).Trim();
+            sResult = ulg.uLang(sbKod.Trim(), sTekKodLang).Trim();
             ulg = null;
-            return p;
+            return sResult;
         }
         //-------------------------
         private string sqlKav(string s)
@@ -515,7 +515,7 @@ namespace TelleLio
                 if (sLogin.Trim() == string.Empty) sP = "new";
                 // Vibor stores four '|'-separated fields: login, "old" or "new", the relation
                 // type, and the partner code passed to the constructor.
-                sLogin = sLogin + "|" + sP.Trim() + "|" + vidRodnj.ToString().Trim() + "|" + sKodAbon.Trim();
+                sLogin = sLogin + "|" + sP.Trim() + "|" + vidRodnj.ToString().Trim() + "|" + sKodPartner.Trim();
                 sSql = "INSERT INTO persona (Kod,Fam,Imj,Otch,Placer,Places,Nick,Sex,Pref,Datar,Datas,Text,Vibor) values('" +
                     newID.ToString().Trim() + "','" + sqlKav(this.Fam.Text.Trim()) + "','" + sqlKav(this.Imj.Text.Trim()) +
                     "','','" + sqlKav(plr.Trim()) + "','','','" + sqlKav(this.Sex.Text.Trim()) + "','','" + sqlKav(dta.Trim()) + "','','" +
