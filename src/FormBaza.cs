@@ -24,9 +24,9 @@ namespace TelleLio
     private string sTekKodLang = string.Empty;
 
 
-    private string sb1 = "";
-    private string sb2 = "";
-    private string sb3 = "";
+    private string sbSozdanie = "";
+    private string sbSozdana = "";
+    private string sbEst = "";
 
     /// <summary>
     /// конструктор
@@ -45,9 +45,9 @@ namespace TelleLio
       Hint.SetToolTip(this.button14, sUlg("2"));
       Text = sUlg("447") + " : " + sNzvBaza;
 
-      sb1 = sUlg("462");
-      sb2 = sUlg("463");
-      sb3 = sUlg("464");
+      sbSozdanie = sUlg("462");
+      sbSozdana = sUlg("463");
+      sbEst = sUlg("464");
     }
     /// <summary>
     /// возвращает строку по коду
@@ -169,7 +169,7 @@ namespace TelleLio
         // here.
         if (bDirect)
         {
-          label1.Text = sb2 + " - " + sNzvBaza;
+          label1.Text = sbSozdana + " - " + sNzvBaza;
         }
         else
         {
@@ -183,7 +183,7 @@ namespace TelleLio
       // then shows the "already exists" text and closes.
       if (bTable)
       {
-        label1.Text = sb3 + " - " + sNzvBaza;
+        label1.Text = sbEst + " - " + sNzvBaza;
         this.Close();
       }
     }
