@@ -73,7 +73,6 @@ namespace TelleLio {
             string sbSqlNom = "' AND Nom = '" + nNom.ToString().Trim() + "';";
             if (tipKol == 11) sbSqlNom = "' AND Tip = '" + nTip.ToString().Trim() + "';";
             sSql = "SELECT id,Persona,Tip,Nom FROM foto WHERE Persona = '" + sKodAbon.Trim() + sbSqlNom;
-            sqlcl = new sqliteclass();
             DataRow[] dr = sqlcl.drExecute(sPutBaza, sSql);
             foreach (DataRow r in dr) {
                 string sZN = r["Nom"].ToString().Trim();
@@ -96,7 +95,6 @@ namespace TelleLio {
             }
             string gsLogPolz = smenaClass.gsKodPolz.Trim();
             if (bId) {
-                nTip = Tip;
                 sSql = "INSERT INTO foto (Persona,Tip,Nom,Vibor," + sKolSql 
                     + ") values('" + sKodAbon.Trim() + "','" + nTip.ToString().Trim()
                     + "','" + nNom.ToString().Trim()
@@ -111,7 +109,6 @@ namespace TelleLio {
                     + "', Vibor = '" + sKav(gsLogPolz.Trim())
                     + "' WHERE Persona = '" + sKodAbon.Trim() + "' AND Nom = '" + nNom.ToString().Trim()
                     + "'  AND Tip > '0' ;";
-                sqlcl = new sqliteclass();
                 if (sqlcl.iExecuteNonQuery(sPutBaza, sSql, 1) == 0) {
                     fOk = true;
                     ssSoob = "72." + sUlg("111");
@@ -166,7 +163,6 @@ namespace TelleLio {
             bool fOk = false;
             sqliteclass sqlcl = new sqliteclass();
             sSql = "SELECT id,Persona,Tip FROM foto WHERE Persona = '" + sKodAbon.Trim() + "' AND id = '" + nID.ToString().Trim() + "';";
-            sqlcl = new sqliteclass();
             DataRow[] dr = sqlcl.drExecute(sPutBaza, sSql);
             foreach (DataRow r in dr) {
                 if (nID == System.Convert.ToInt32(r["id"].ToString().Trim())) {
@@ -195,7 +191,6 @@ namespace TelleLio {
                         sSql = "UPDATE foto SET Tip = '" + nFoto.ToString().Trim()
                             + "' WHERE Persona = '" + sKodAbon.Trim() + "' AND id = '" + nIDzap.ToString().Trim() + "';";
                     }
-                    sqlcl = new sqliteclass();
                     if (sqlcl.iExecuteNonQuery(sPutBaza, sSql, 1) == 0) {
                         fOk = true;
                         ssSoob = "72." + sUlg("111");
@@ -240,7 +235,6 @@ namespace TelleLio {
             string sEditName = Name;
             sSql = "SELECT id,Kod FROM persona WHERE Kod = '" + sKodAbon.Trim() + "';";
             smenaClass.gSoob = sSql;
-            sqlcl = new sqliteclass();
             DataRow[] dr = sqlcl.drExecute(sPutBaza, sSql);
             foreach (DataRow r in dr) {
                 if (r["Kod"].ToString().Trim() == sKodAbon.Trim()) {
@@ -287,7 +281,6 @@ namespace TelleLio {
                 }
                 sSql = "UPDATE persona SET " + sEditName.Trim() + " = '" + sKav(sUpdate.Trim()) + "' WHERE Kod ='" + sKodAbon.Trim()
                     + "';";
-                sqlcl = new sqliteclass();
                 if (sqlcl.iExecuteNonQuery(sPutBaza, sSql, 1) == 0) {
                     fOk = true;
                     ssSoob = "72." + sUlg("111") + " | " + sSql + " | " + sUpdate.Trim();

@@ -120,7 +120,6 @@ namespace TelleLio
         //-------------------------
         private string poiskFIO(string sKodAb)
         {
-            string a = "";
             sDopKodPolz = "&*@%!";
             sSql = "SELECT Kod,Fam,Imj,Vibor FROM persona WHERE Kod = '" + sKodAb.Trim() + "';";
             sqliteclass mydbzagr = new sqliteclass();
@@ -135,7 +134,7 @@ namespace TelleLio
                 }
             }
             mydbzagr = null;
-            return a;
+            return "";
         }
         private void Bdatar_CloseUp(object sender, EventArgs e)
         {
@@ -496,14 +495,12 @@ namespace TelleLio
             int newID = nomerIdKod("persona");
             if (newID > 0)
             {
-                string dta = "";
-                dta = Datar.Text.Trim();
+                string dta = Datar.Text.Trim();
                 // "??Date" and "??Place" are the designer's default texts, so they are stored as
                 // empty rather than saved as data.
                 if (dta.Trim() == "??Date") dta = "";
                 //-------------------------------
-                string plr = "";
-                plr = Placer.Text.Trim();
+                string plr = Placer.Text.Trim();
                 if (plr.Trim() == "??Place") plr = "";
                 mydb = new sqliteclass();
                 string sP = "old";
@@ -581,8 +578,7 @@ namespace TelleLio
             mydb = new sqliteclass();
             sSql = "SELECT Kod,Fam,Imj,Otch FROM persona WHERE Fam = '" + sqlKav(Fam.Text.Trim()) + "' AND Imj = '" +
                 sqlKav(Imj.Text.Trim()) + "';";
-            DataRow[] drFile;
-            drFile = mydb.drExecute(sPutBaza, sSql);
+            DataRow[] drFile = mydb.drExecute(sPutBaza, sSql);
             foreach (DataRow dr in drFile)
             {
                 if (dr["Fam"].ToString().Trim() == Fam.Text.Trim() &&
@@ -604,8 +600,7 @@ namespace TelleLio
             // Any table name other than "persona" reads codes from semja.
             sSql = "SELECT id,Kod FROM semja ORDER BY Kod;";
             if (sTablica.Trim() == "persona") sSql = "SELECT id,Kod FROM persona ORDER BY Kod;";
-            DataRow[] idFile;
-            idFile = mydbseq1.drExecute(sPutBaza, sSql);
+            DataRow[] idFile = mydbseq1.drExecute(sPutBaza, sSql);
             mydbseq1 = null;
 
             foreach (DataRow dr in idFile)
@@ -630,8 +625,7 @@ namespace TelleLio
             int a = 0;
             bool flag = true;
             sSql = "SELECT name,seq FROM  sqlite_sequence WHERE name = '" + sTablica.Trim() + "'";
-            DataRow[] drFile;
-            drFile = mydb.drExecute(sPutBaza, sSql);
+            DataRow[] drFile = mydb.drExecute(sPutBaza, sSql);
             foreach (DataRow dr in drFile)
             {
                 a = System.Convert.ToInt32(dr["seq"]);
